@@ -6,7 +6,7 @@ namespace TeleBot
 {
     class Program
     {
-        private static readonly TelegramBotClient Bot = new TelegramBotClient("YOUR_BOT_TOKEN");
+        private static readonly TelegramBotClient Bot = new TelegramBotClient(Environment.GetEnvironmentVariable("TELEGRAM_TOKEN") ?? "YOUR_BOT_TOKEN");
         public static long chatoffid;
         public static string offbtn = "0";
         static void Main(string[] args)
@@ -26,7 +26,7 @@ namespace TeleBot
             var senderidtext = Convert.ToString(senderid);
             var sendername = e.Message.From.FirstName + " " + e.Message.From.LastName;
             var username = e.Message.From.Username;
-            if (e.Message.Type == Telegram.Bot.Types.Enums.MessageType.ChatMembersAdded )
+            if (e.Message.Type == Telegram.Bot.Types.Enums.MessageType.NewChatMembers )
             {
              Bot.SendTextMessageAsync(e.Message.Chat.Id, "به گروه خوش آمدید  " + sendername + username);
             }
