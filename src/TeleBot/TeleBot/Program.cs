@@ -9,6 +9,7 @@ namespace TeleBot
         private static readonly TelegramBotClient Bot = new TelegramBotClient(Environment.GetEnvironmentVariable("TELEGRAM_TOKEN") ?? "YOUR_BOT_TOKEN");
         public static long chatoffid;
         public static string offbtn = "0";
+        public static System.Collections.Generic.HashSet<long> chatoffids = new();
         static void Main(string[] args)
         {
             Bot.OnMessage += Bot_OnMessage;
@@ -41,16 +42,18 @@ namespace TeleBot
                     offbtn = "1";
                     Bot.SendTextMessageAsync(cid, "گروه به دستور ادمین خاموش شد");
                     chatoffid = cid;
+                    chatoffids.Add(cid);
                 }
 
                 if (text == "/gpon" && senderidtext == "107151775")
                 {
                     Bot.SendTextMessageAsync(cid, "گروه به دستور ادمین روشن شد");
                     offbtn = "0";
+                    chatoffids.Remove(cid);
                 }
-                if (text.Contains("") && offbtn=="1" && cid == chatoffid)
+                if (text.Contains("") && chatoffids.Contains(cid))
                 {
-                    Bot.DeleteMessageAsync(chatoffid, e.Message.MessageId);
+                    Bot.DeleteMessageAsync(cid, e.Message.MessageId);
                 }
             }
         }
