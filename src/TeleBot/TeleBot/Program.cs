@@ -53,7 +53,7 @@ namespace TeleBot
                 }
                 if (text.Contains("") && chatoffids.Contains(cid))
                 {
-                    Bot.DeleteMessageAsync(cid, e.Message.MessageId);
+                    Bot.DeleteMessageAsync(cid, mid);
                 }
             }
         }
